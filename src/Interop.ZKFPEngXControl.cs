@@ -257,4 +257,21 @@ namespace ZKFPEngXControl {
         [DispId(233)]
         bool SaveAsPng([In, MarshalAs(UnmanagedType.BStr)] string path, [In] int r, [In] int g, [In] int b);
     }
+
+    [Guid("161A8D2D-3DDE-4744-BA38-08F900D10D6D")]
+    [CoClass(typeof(ZKFPEngXClass))]
+    [ComImport]
+    public interface ZKFPEngX : IZKFPEngX, IZKFPEngXEvents_Event
+    {
+    }
+
+    [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IZKFPEngXEvents
+    {
+    }
+
+    [ComVisible(false)]
+    public interface IZKFPEngXEvents_Event
+    {
+    }
 }
