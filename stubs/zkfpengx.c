@@ -150,16 +150,20 @@ static CacheDB **find_db(Engine *e, int handle)
 	return db;
 }
 
+static void drop_entry(Entry **x)
+{
+	Entry *gone = *x;
+	*x = gone->next;
+	free(gone->template);
+	free(gone);
+}
+
 static void free_db(CacheDB **db)
 {
 	CacheDB *gone = *db;
 	*db = gone->next;
-	while (gone->entries) {
-		Entry *x = gone->entries;
-		gone->entries = x->next;
-		free(x->template);
-		free(x);
-	}
+	while (gone->entries)
+		drop_entry(&gone->entries);
 	free(gone);
 }
 
@@ -372,12 +376,8 @@ static HRESULT RemoveRegTemplateFromFPCacheDB(Engine *e, int handle, int fpid, i
 	while (x && *x && (*x)->fpid != fpid)
 		x = &(*x)->next;
 	*result = x && *x;
-	if (*result) {
-		Entry *gone = *x;
-		*x = gone->next;
-		free(gone->template);
-		free(gone);
-	}
+	if (*result)
+		drop_entry(x);
 	return S_OK;
 }
 
